@@ -1,0 +1,95 @@
+using UnityEngine;
+
+/// <summary>
+/// Fades the sprite out and in again about every 10 seconds, moving through five backgrounds.
+/// </summary>
+public class TranferBackGround : MonoBehaviour
+{
+	public Sprite bg1;
+	public Sprite bg2;
+	public Sprite bg3;
+	public Sprite bg4;
+	public Sprite bg5;
+	Sprite[] bg;
+	bool down;
+	bool up;
+	bool stop;
+	int k;
+	int time;
+
+	void Start ()
+	{
+		down = true;
+		up = false;
+		stop = true;
+		k = 0;
+		time = 0;
+		bg = new Sprite[5];
+		bg [0] = bg1;
+		bg [1] = bg2;
+		bg [2] = bg3;
+		bg [3] = bg4;
+		bg [4] = bg5;
+	}
+
+	void Update ()
+	{
+		time = (int)Time.timeSinceLevelLoad;
+		// Wraps k so that bg[k + 1] stays inside indexes 0 to 4.
+		if (k == 4) {
+			k = -1;
+		}
+		Change (bg [k + 1]);
+		// A fade starts on each whole 10-second mark after load; stop goes back to true once the
+		// fade in ends.
+		if (time % 10 == 0 && time != 0) {
+			stop = false;
+		}
+	}
+
+	void ChangeDown ()
+	{
+		if (stop) {
+			return;
+		}
+		Color c = gameObject.GetComponent<SpriteRenderer> ().color;
+		// Alpha changes 0.01 each frame, so one fade out takes about 100 frames.
+		c.a -= 0.01f;
+		gameObject.GetComponent<SpriteRenderer> ().color = c;
+		
+		if (c.a < 0) {
+			down = false;
+			up = true;
+		}
+	}
+
+	void ChangeUp (Sprite a)
+	{
+		gameObject.GetComponent<SpriteRenderer> ().sprite = a;
+		Color c = gameObject.GetComponent<SpriteRenderer> ().color;
+		c.a += 0.01f;
+		gameObject.GetComponent<SpriteRenderer> ().color = c;
+		
+		if (c.a > 1) {
+			down = true;
+			up = false;
+			stop = true;
+			if (k < 5) {
+				k++;
+			} else {
+				k = 0;
+			}
+		}
+	}
+
+	void Change (Sprite a)
+	{
+		if (down) {
+			ChangeDown ();
+		}
+		
+		if (up) {
+			ChangeUp (a);
+		}
+	}
+}

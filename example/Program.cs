@@ -9,26 +9,35 @@ public static class Program
 {
     public static void Main()
     {
-        Levels.Register();
-        Host.Load("Menu");
-        Host.Frame();
+        Begin();
         string line;
         while ((line = Console.ReadLine()) != null)
         {
-            string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            if (words.Length > 0 && !Run(words))
+            if (!Run(line))
             {
                 Console.WriteLine("commands: wait S | tap | key Space|Escape | send OBJ MESSAGE | hit OBJ | load LEVEL | show");
             }
         }
     }
 
-    static bool Run(string[] w)
+    /// <summary>Builds the levels, loads Menu and runs its first frame.</summary>
+    public static void Begin()
     {
+        Levels.Register();
+        Host.Load("Menu");
+        Host.Frame();
+    }
+
+    /// <summary>Runs one command; false when it is not one.</summary>
+    public static bool Run(string line)
+    {
+        string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         double seconds;
         KeyCode key;
-        switch (w[0] + w.Length)
+        switch (w.Length == 0 ? string.Empty : w[0] + w.Length)
         {
+            case "":
+                return true;
             case "wait2":
                 if (!double.TryParse(w[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
                 {

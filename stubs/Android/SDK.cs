@@ -17,7 +17,7 @@ namespace com.master.sdknew
 
     public class StartClass
     {
-        internal static AndroidJavaProxy adsListener;
+        public static AndroidJavaProxy adsListener;
 
         public static void setUnityAdsListener(AndroidJavaProxy listener)
         {

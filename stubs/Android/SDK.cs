@@ -17,6 +17,7 @@ namespace com.master.sdknew
 
     public class StartClass
     {
+        /// <summary>The listener set last; public so that a test can answer for the ad network.</summary>
         public static AndroidJavaProxy adsListener;
 
         public static void setUnityAdsListener(AndroidJavaProxy listener)

@@ -130,10 +130,7 @@ namespace UnityEngine
 
         internal static void Remove(GameObject g)
         {
-            if (g.transform.parent != null)
-            {
-                g.transform.parent.children.Remove(g.transform);
-            }
+            g.transform.parent = null;
             Drop(g);
         }
 
@@ -161,7 +158,7 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Behaviours()
         {
-            return Live.ToList().SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList();
+            return Live.SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList();
         }
 
         static void Each(string method)

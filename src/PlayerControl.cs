@@ -149,8 +149,8 @@ public class PlayerControl : MonoBehaviour
 			if (lv == "lv1") {
 				Application.LoadLevel ("LV1");
 			}
-			if (lv == "lv1") {
-				Application.LoadLevel ("LV1");
+			if (lv == "lv2") {
+				Application.LoadLevel ("LV2");
 			}
 			// Moves the door away after a touch so it doesn't trigger again on the same contact.
 			c.gameObject.transform.position = new Vector2 (44, 8);
@@ -184,7 +184,7 @@ public class PlayerControl : MonoBehaviour
 	IEnumerator Re ()
 	{
 		yield return new WaitForSeconds (1);
-		Application.LoadLevel ("lv1");
+		Application.LoadLevel (lv);
 	}
 
 	/// <summary>

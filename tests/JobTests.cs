@@ -109,6 +109,8 @@ public class JobTests : GameTest
         Play("wait 0.2");
         Assert.Equal(2, Count("level loaded: LV1"));
         Assert.Equal("0", Text("score"));
+        Play("load LV2", "send player RePlayGame", "wait 1.1");
+        Assert.Equal(2, Count("level loaded: LV2"));
     }
 
     [Fact]
@@ -127,6 +129,10 @@ public class JobTests : GameTest
         Play("wait 0.1");
         Assert.Equal(1, Count("[sdk] start"));
         Assert.Single(Host.Objects, g => g.name == "Audio(Clone)");
+        Play("load LV2");
+        new GameObject("door") { tag = "dor" };
+        Play("hit door");
+        Assert.Equal(2, Count("level loaded: LV2"));
     }
 
     [Fact]

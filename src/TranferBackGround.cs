@@ -53,8 +53,9 @@ public class TranferBackGround : MonoBehaviour
 			return;
 		}
 		Color c = gameObject.GetComponent<SpriteRenderer> ().color;
-		// Alpha changes 0.01 each frame, so one fade out takes about 100 frames.
-		c.a -= 0.01f;
+		// Alpha changes 0.6 a second, so one fade out takes about 1.7 s at any frame rate, and a fade
+		// ends well after the whole second that started it.
+		c.a -= 0.6f * Time.smoothDeltaTime;
 		gameObject.GetComponent<SpriteRenderer> ().color = c;
 		
 		if (c.a < 0) {
@@ -67,7 +68,7 @@ public class TranferBackGround : MonoBehaviour
 	{
 		gameObject.GetComponent<SpriteRenderer> ().sprite = a;
 		Color c = gameObject.GetComponent<SpriteRenderer> ().color;
-		c.a += 0.01f;
+		c.a += 0.6f * Time.smoothDeltaTime;
 		gameObject.GetComponent<SpriteRenderer> ().color = c;
 		
 		if (c.a > 1) {

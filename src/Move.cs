@@ -70,13 +70,14 @@ public class Move : MonoBehaviour {
                     if (transform.localPosition.y > 0)
                     {
                         transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector2(transform.localPosition.x, 1), 0.5f);
-                        // Sets y scale to +1 or -1 by side, which mirrors the lower item.
-                        transform.localScale = new Vector2(1, 1);
+                        // Sets y scale to the x scale, mirrored for the lower item, so the shrink past
+                        // x -7 is kept.
+                        transform.localScale = new Vector2(transform.localScale.x, transform.localScale.x);
                     }
                     else
                     {
                         transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector2(transform.localPosition.x, -1), 0.5f);
-                        transform.localScale = new Vector2(1, -1);
+                        transform.localScale = new Vector2(transform.localScale.x, -transform.localScale.x);
                     }
                 }
                 else

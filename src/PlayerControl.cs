@@ -57,7 +57,7 @@ public class PlayerControl : MonoBehaviour
 		time = (int)Time.timeSinceLevelLoad;
 		// The d guard makes this fire once per matching second; resetD clears it after 2 s, past
 		// the end of that second. Example: at second 15 the speed goes up by 0.5.
-		if (time % 15 == 0 && d == 0) {
+		if (time % 15 == 0 && time != 0 && d == 0) {
 			d++;
 			// Stops raising at 15; from the 11 set on death, that takes eight raises.
 			if (Move.speed < 15) {

@@ -12,7 +12,7 @@ public class AudioControl : MonoBehaviour
         DontDestroyOnLoad(gameObject);
         // Until Start runs, audio is null and the static methods throw; an index past the
         // component count throws too.
-        audio = (AudioSource[])GetComponents<AudioSource>();
+        audio = GetComponents<AudioSource>();
     }
 
     // Update is called once per frame

@@ -19,8 +19,7 @@ public class BlockTop : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         
-        Vector3 temp = Vector3.left;
-        transform.position += temp * Time.smoothDeltaTime * 5.0f;
+        transform.position += Vector3.left * Time.smoothDeltaTime * 5.0f;
         if (transform.position.x < -5)
         {
             // Sources flipped upside down keep negative y, so their y is moved toward zero by

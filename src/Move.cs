@@ -29,8 +29,7 @@ public class Move : MonoBehaviour {
         
         if (type == "factory")
         {
-            Vector3 temp = Vector3.left;
-            transform.position += temp * Time.smoothDeltaTime * 2.0f;
+            transform.position += Vector3.left * Time.smoothDeltaTime * 2.0f;
             if (transform.position.x < -10)
             {
                 // Background items loop every 20 units at a fixed speed of 2.
@@ -39,8 +38,7 @@ public class Move : MonoBehaviour {
         }
         else
         {
-            Vector3 temp = Vector3.left;
-            transform.position += temp * Time.smoothDeltaTime * speed;
+            transform.position += Vector3.left * Time.smoothDeltaTime * speed;
             if (transform.position.x < -10)
             {
                 // The int overload gives a whole-number y from -6 to 5; opacity and scale are then

@@ -89,7 +89,7 @@ public class PlayerControl : MonoBehaviour
 			}
 			// Level two moves diagonally and a tap or Space inverts the vertical part; the tilt
 			// follows which way it is heading.
-			transform.position += direction * Time.smoothDeltaTime * 1;
+			transform.position += direction * Time.smoothDeltaTime;
 			if (direction.y > 0) {
 				transform.localRotation = Quaternion.Euler (0, 0, -45);
 			} else {
@@ -138,8 +138,7 @@ public class PlayerControl : MonoBehaviour
 			// Speed is static and shared, so it is put back to 11 here before the next run starts.
 			Move.speed = 11;
 			check_die = true;
-			GameObject checkRun = null;
-			checkRun = GameObject.Find ("run");
+			GameObject checkRun = GameObject.Find ("run");
 			if (checkRun != null) {
 				checkRun.SetActive (false);
 			}
@@ -202,7 +201,7 @@ public class PlayerControl : MonoBehaviour
 		return s;
 	}
 
-	#region SDK.Api.IntertitialAdControl members
+	#region SDK.Api.InterstitialAdControl members
 	
 	public void HandleAdOpened (object sender, SDK.Api.AdListenerEventAgr args)
 	{

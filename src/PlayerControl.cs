@@ -15,12 +15,12 @@ public class PlayerControl : MonoBehaviour
 	/// </summary>
 	public static bool check_die;
 	private int score;
-	private UILabel sc;
+	private UILabel scoreLabel;
 	public string lv;
 	public GameObject die;
 	private int time = 0;
-	private int d = 0;
-	private int diem;
+	private int speedRaised = 0;
+	private int gameOverDone;
 	GameObject title;
 	GameObject box;
 	GameObject rePlay;
@@ -33,9 +33,9 @@ public class PlayerControl : MonoBehaviour
 		start = false;
 		check_die = false;
 		score = 0;
-		d = 0;
-		diem = 0;
-		sc = GameObject.FindGameObjectWithTag ("score").GetComponent<UILabel> ();
+		speedRaised = 0;
+		gameOverDone = 0;
+		scoreLabel = GameObject.FindGameObjectWithTag ("score").GetComponent<UILabel> ();
 		title = GameObject.FindGameObjectWithTag ("title_gameover");
 		box = GameObject.FindGameObjectWithTag ("box_gameover");
 		rePlay = GameObject.FindGameObjectWithTag ("replay_gameover");
@@ -55,14 +55,14 @@ public class PlayerControl : MonoBehaviour
 	void Update ()
 	{
 		time = (int)Time.timeSinceLevelLoad;
-		// The d guard makes this fire once per matching second; resetD clears it after 2 s, past
-		// the end of that second. Example: at second 15 the speed goes up by 0.5.
-		if (time % 15 == 0 && time != 0 && d == 0) {
-			d++;
+		// The speedRaised guard makes this fire once per matching second; resetSpeedRaised clears it
+		// after 2 s, past the end of that second. Example: at second 15 the speed goes up by 0.5.
+		if (time % 15 == 0 && time != 0 && speedRaised == 0) {
+			speedRaised++;
 			// Stops raising at 15; from the 11 set on death, that takes eight raises.
 			if (Move.speed < 15) {
 				Move.speed += 0.5f;
-				StartCoroutine (resetD ());
+				StartCoroutine (resetSpeedRaised ());
 			}
 		}
 
@@ -110,11 +110,11 @@ public class PlayerControl : MonoBehaviour
 			Application.LoadLevel ("Menu");
 			AudioControl.Stop (0);
 		}
-		// diem makes the game-over work run once, so the score is submitted and the ad shown only
-		// one time per death.
-		if (check_die && diem == 0) {
-			diem++;
-			sc.text = string.Empty;
+		// gameOverDone makes the game-over work run once, so the score is submitted and the ad shown
+		// only one time per death.
+		if (check_die && gameOverDone == 0) {
+			gameOverDone++;
+			scoreLabel.text = string.Empty;
 			lb_score.text = checkScore (score) + string.Empty;
 			lb_best.text = PlayerPrefs.GetInt ("high") + string.Empty;
 
@@ -125,7 +125,7 @@ public class PlayerControl : MonoBehaviour
 			// Score is whole seconds since the level loaded, frozen at death because this stops
 			// running.
 			score = (int)Time.timeSinceLevelLoad;
-			sc.text = score + string.Empty;
+			scoreLabel.text = score + string.Empty;
 		}
 	}
 
@@ -156,23 +156,23 @@ public class PlayerControl : MonoBehaviour
 		}
 	}
 
-	IEnumerator resetD ()
+	IEnumerator resetSpeedRaised ()
 	{
 		// Two seconds is longer than the whole second that triggered the raise, so it can't fire
 		// twice in that second.
 		yield return new WaitForSeconds (2);
-		d = 0;
+		speedRaised = 0;
 	}
 
 	public void RePlayGame ()
 	{
 		AudioControl.Play (3);
-		// The panel parts slide out 23 units with staggered times; the 1 s wait in Re matches the
-		// slowest one.
+		// The panel parts slide out 23 units with staggered times; the 1 s wait in Reload matches
+		// the slowest one.
 		LeanTween.move (title, new Vector2 (title.transform.position.x + 23, title.transform.position.y), 0.5f).setEase (LeanTweenType.easeInBack);
 		LeanTween.move (box, new Vector2 (box.transform.position.x + 23, box.transform.position.y), 0.8f).setEase (LeanTweenType.easeInBack);
 		LeanTween.move (rePlay, new Vector2 (rePlay.transform.position.x + 23, rePlay.transform.position.y), 1f).setEase (LeanTweenType.easeInBack);
-		StartCoroutine (Re ());
+		StartCoroutine (Reload ());
 	}
 
 	public void showLeaderboard ()
@@ -180,7 +180,7 @@ public class PlayerControl : MonoBehaviour
 		StartControl.lbControl.showLeaderboard ("YOUR_LEADERBOARD_ID");
 	}
 
-	IEnumerator Re ()
+	IEnumerator Reload ()
 	{
 		yield return new WaitForSeconds (1);
 		Application.LoadLevel (lv);

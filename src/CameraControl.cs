@@ -10,13 +10,13 @@ public class CameraControl : MonoBehaviour {
   
     private bool is_rotate;
     private float eler; 
-    private int d; 
-    private int k;
-    private int v;
+    private int timersStarted; 
+    private int spinStarted;
+    private int spinDirection;
 	// Use this for initialization
 	void Start () {
         is_rotate = false;
-        v = 1;
+        spinDirection = 1;
 	}
 	
 	// Update is called once per frame
@@ -27,21 +27,22 @@ public class CameraControl : MonoBehaviour {
             return;
         }
         transform.localPosition = Vector3.MoveTowards(transform.localPosition, new Vector3(0, 0, -10), 0.5f);
-        int temp = (int)Time.timeSinceLevelLoad;
-        // k keeps the spin from starting again within the same whole second; stopRotate clears it.
-        if (temp % 7 == 0 && k == 0 && temp != 0)
+        int second = (int)Time.timeSinceLevelLoad;
+        // spinStarted keeps the spin from starting again within the same whole second; stopRotate
+        // clears it.
+        if (second % 7 == 0 && spinStarted == 0 && second != 0)
         {
-            k++;
+            spinStarted++;
             is_rotate = true;
-            d = 0;
+            timersStarted = 0;
         }
         if (is_rotate)
         {
             // Turns 1.5 to 3 degrees per frame, so the speed depends on frame rate.
-            transform.Rotate(new Vector3(0, 0, v * Random.Range(1.5f, 3f)));
-            if (d == 0)
+            transform.Rotate(new Vector3(0, 0, spinDirection * Random.Range(1.5f, 3f)));
+            if (timersStarted == 0)
             {
-                d++;
+                timersStarted++;
                 StartCoroutine(stopRotate());
                 StartCoroutine(Swap());
             }
@@ -52,27 +53,27 @@ public class CameraControl : MonoBehaviour {
         // The int overload of Random.Range excludes the max, so this always waits 1 second.
         yield return new WaitForSeconds(Random.Range(1, 2));
         // A 50% chance to reverse the spin halfway through.
-        int ch = Random.Range(0, 2);
-        if (ch == 0)
+        int coin = Random.Range(0, 2);
+        if (coin == 0)
         {
-            v = v * -1;
+            spinDirection = spinDirection * -1;
         }
     }
     private IEnumerator stopRotate()
     {
         yield return new WaitForSeconds(Random.Range(2.5f, 4f));
-        int ch = Random.Range(0, 2);
+        int coin = Random.Range(0, 2);
         
-        if (ch == 0)
+        if (coin == 0)
         {
             // Picks the direction for the next spin.
-            v = 1;
+            spinDirection = 1;
         }
-        if (ch == 1)
+        if (coin == 1)
         {
-            v = -1;
+            spinDirection = -1;
         }
         is_rotate = false;
-        k = 0;
+        spinStarted = 0;
     }
 }

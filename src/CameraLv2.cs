@@ -8,13 +8,13 @@ public class CameraLv2 : MonoBehaviour {
     public GameObject player;
     private bool is_rotate;
     private float eler; 
-    private int d; 
-    private int k;
-    private int v;
+    private int timersStarted; 
+    private int spinStarted;
+    private int spinDirection;
 	// Use this for initialization
 	void Start () {
         is_rotate = false;
-        v = 1;
+        spinDirection = 1;
 		
 	}
 	
@@ -23,20 +23,20 @@ public class CameraLv2 : MonoBehaviour {
        
         // Y is pinned to 0, so the camera never follows the player vertically.
         transform.position = new Vector3(player.transform.position.x + 4, 0, -10);
-        int temp = (int)Time.timeSinceLevelLoad;
-        // k blocks a restart in the same second until stopRotate clears it.
-        if (temp % 15 == 0 && k == 0 && temp != 0)
+        int second = (int)Time.timeSinceLevelLoad;
+        // spinStarted blocks a restart in the same second until stopRotate clears it.
+        if (second % 15 == 0 && spinStarted == 0 && second != 0)
         {
-            k++;
+            spinStarted++;
             is_rotate = true;
-            d = 0;
+            timersStarted = 0;
         }
         if (is_rotate)
         {
-            transform.Rotate(new Vector3(0, 0, v * Random.Range(1.5f, 3f)));
-            if (d == 0)
+            transform.Rotate(new Vector3(0, 0, spinDirection * Random.Range(1.5f, 3f)));
+            if (timersStarted == 0)
             {
-                d++;
+                timersStarted++;
                 StartCoroutine(stopRotate());
             }
         }
@@ -46,16 +46,16 @@ public class CameraLv2 : MonoBehaviour {
     {
         // The spin lasts 2.5 to 3 seconds, then a new direction is picked at random.
         yield return new WaitForSeconds(Random.Range(2.5f, 3f));
-        int ch = Random.Range(0, 2);
-        if (ch == 0)
+        int coin = Random.Range(0, 2);
+        if (coin == 0)
         {
-            v = 1;
+            spinDirection = 1;
         }
-        if (ch == 1)
+        if (coin == 1)
         {
-            v = -1;
+            spinDirection = -1;
         }
         is_rotate = false;
-        k = 0;
+        spinStarted = 0;
     }
 }

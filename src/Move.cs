@@ -47,13 +47,13 @@ public class Move : MonoBehaviour {
                 Color cl = GetComponent<Renderer>().material.color;
                 cl.a = 1f;
                 GetComponent<Renderer>().material.color = cl;
-                int ch = UnityEngine.Random.Range(0, 2);
+                int coin = UnityEngine.Random.Range(0, 2);
                 // Type "a" items are moved 5 units further right and to the top or bottom edge.
-                if (ch == 0 && type == "a")
+                if (coin == 0 && type == "a")
                 {
                     transform.localPosition = new Vector2(transform.localPosition.x + 5, 6);
                 }
-                if (ch == 1 && type == "a")
+                if (coin == 1 && type == "a")
                 {
                     transform.localPosition = new Vector2(transform.localPosition.x + 5, -6);
                 }

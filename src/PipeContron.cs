@@ -1,12 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Pipe group placed relative to the camera; t flips on each wrap, so the sink direction
-/// alternates.
+/// Pipe group placed relative to the camera; sinkDirection flips on each wrap, so the drift
+/// alternates between down and up.
 /// </summary>
 public class PipeContron : MonoBehaviour {
     public GameObject cam;
-    private int t = 1;
+    private int sinkDirection = 1;
     
 	// Use this for initialization
 	void Start () {
@@ -27,7 +27,7 @@ public class PipeContron : MonoBehaviour {
         if (transform.position.x < cam.transform.position.x - 10)
         {
             transform.position = new Vector2(transform.position.x + 24, UnityEngine.Random.Range(-1, 2));
-            t = t * -1;
+            sinkDirection = sinkDirection * -1;
         }
         // Within the view window, children fade in and grow toward scale ±1, one sign kept per
         // child.
@@ -55,11 +55,11 @@ public class PipeContron : MonoBehaviour {
                 }
             }
         }
-        // Past 6 units behind the camera, the group drifts by 3 units times t while its children
-        // shrink and fade.
+        // Past 6 units behind the camera, the group drifts by 3 units times sinkDirection while its
+        // children shrink and fade.
         if (transform.position.x < cam.transform.position.x - 6)
         {
-            transform.position = Vector3.Lerp(transform.position,new Vector2(transform.position.x, transform.position.y - 3*t), 0.05f);
+            transform.position = Vector3.Lerp(transform.position,new Vector2(transform.position.x, transform.position.y - 3*sinkDirection), 0.05f);
             foreach (Transform child in transform)
             {
                 // The 0.05 margin stops the shrink before the y scale reaches zero and changes

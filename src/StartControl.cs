@@ -13,7 +13,7 @@ public class StartControl : MonoBehaviour
 	public string type;
 	public Sprite on;
 	public Sprite off;
-	private bool ischeck;
+	private bool soundOn;
 	static SDKControl sdkControl;
 	public static bool mute = false;
 	/// <summary>
@@ -56,7 +56,7 @@ public class StartControl : MonoBehaviour
 
 		if (type == "voice") {
 			GetComponent<SpriteRenderer> ().sprite = on;
-			ischeck = true;
+			soundOn = true;
 		}
 		
 		LeanTween.move (title, new Vector2 (title.transform.position.x, title.transform.position.y - 5), 1).setEase (LeanTweenType.easeOutBounce);
@@ -90,18 +90,17 @@ public class StartControl : MonoBehaviour
 
 		if (type == "voice") {
 			Debug.Log ("voice");
-			// ischeck mirrors the icon: true means sound on, and a tap swaps sound, flag and
-			// sprite together.
-			if (ischeck) {
+			// soundOn mirrors the icon, and a tap swaps sound, flag and sprite together.
+			if (soundOn) {
 				/*tat am thanh */
 				mute = true;
 				AudioListener.pause = true;
-				ischeck = false;
+				soundOn = false;
 				GetComponent<SpriteRenderer> ().sprite = off;
 			} else {
 				AudioListener.pause = false;
 				mute = false;
-				ischeck = true;
+				soundOn = true;
 				GetComponent<SpriteRenderer> ().sprite = on;
 			}
 		}

@@ -14,7 +14,7 @@ public class TranferBackGround : MonoBehaviour
 	bool down;
 	bool up;
 	bool stop;
-	int k;
+	int current;
 	int time;
 
 	void Start ()
@@ -22,7 +22,7 @@ public class TranferBackGround : MonoBehaviour
 		down = true;
 		up = false;
 		stop = true;
-		k = 0;
+		current = 0;
 		time = 0;
 		bg = new Sprite[5];
 		bg [0] = bg1;
@@ -35,11 +35,11 @@ public class TranferBackGround : MonoBehaviour
 	void Update ()
 	{
 		time = (int)Time.timeSinceLevelLoad;
-		// Wraps k so that bg[k + 1] stays inside indexes 0 to 4.
-		if (k == 4) {
-			k = -1;
+		// Wraps current so that bg[current + 1] stays inside indexes 0 to 4.
+		if (current == 4) {
+			current = -1;
 		}
-		Change (bg [k + 1]);
+		Change (bg [current + 1]);
 		// A fade starts on each whole 10-second mark after load; stop goes back to true once the
 		// fade in ends.
 		if (time % 10 == 0 && time != 0) {
@@ -64,9 +64,9 @@ public class TranferBackGround : MonoBehaviour
 		}
 	}
 
-	void ChangeUp (Sprite a)
+	void ChangeUp (Sprite next)
 	{
-		gameObject.GetComponent<SpriteRenderer> ().sprite = a;
+		gameObject.GetComponent<SpriteRenderer> ().sprite = next;
 		Color c = gameObject.GetComponent<SpriteRenderer> ().color;
 		c.a += 0.6f * Time.smoothDeltaTime;
 		gameObject.GetComponent<SpriteRenderer> ().color = c;
@@ -75,22 +75,22 @@ public class TranferBackGround : MonoBehaviour
 			down = true;
 			up = false;
 			stop = true;
-			if (k < 5) {
-				k++;
+			if (current < 5) {
+				current++;
 			} else {
-				k = 0;
+				current = 0;
 			}
 		}
 	}
 
-	void Change (Sprite a)
+	void Change (Sprite next)
 	{
 		if (down) {
 			ChangeDown ();
 		}
 		
 		if (up) {
-			ChangeUp (a);
+			ChangeUp (next);
 		}
 	}
 }
